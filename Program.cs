@@ -15,7 +15,7 @@ public static class Program
 	public static houseadnew HouseAd(string zone)
 	{
 		HouseAdServer.Start();
-		GameObject button = new GameObject("button", new GameObject("c", new GameObject("b", new GameObject("a", new GameObject("root")))));
+		GameObject button = new GameObject("button", new("c", new("b", new("a", new("root")))));
 		button.AddComponent<UITexture>();
 		houseadnew house = button.AddComponent<houseadnew>();
 		house.bannerid = zone;
@@ -34,10 +34,10 @@ public static class Program
 		houseadnew house = HouseAd("zone1");
 		Run(10);
 		AdmobAd ads = AdmobAd.Instance();
-		Console.WriteLine("banner " + (ads.banner == null ? "none" : ads.banner + " " + ads.layout) + ", interstitial " + ads.interstitialLoaded);
+		Console.WriteLine($"banner {ads.banner?.ToString() ?? "none"} {ads.layout}, interstitial {ads.interstitialLoaded}");
 		house.OnPress(true);
 		Run(6);
 		Texture image = house.gameObject.GetComponent<UITexture>().mainTexture;
-		Console.WriteLine(house.gameObject.transform.parent.parent.parent.parent.name + ", image " + image.data.Length + " bytes, opened " + Application.openedURL);
+		Console.WriteLine($"{house.gameObject.transform.parent.parent.parent.parent.name}, image {image.data.Length} bytes, opened {Application.openedURL}");
 	}
 }

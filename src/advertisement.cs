@@ -83,7 +83,8 @@ public class advertisement : MonoBehaviour
         }
 
         // Get device rotation
-        int rotation = mWindowManager.Call<AndroidJavaObject>("getDefaultDisplay").Call<int>("getRotation");
+        using AndroidJavaObject display = mWindowManager.Call<AndroidJavaObject>("getDefaultDisplay");
+        int rotation = display.Call<int>("getRotation");
 
         // Get device orientation
         int orientation = mConfig.Get<int>("orientation");

@@ -30,7 +30,7 @@ public class houseadnew : UIButtonColor
 	
 	public  override void OnPress (bool isPressed)
 	{
-		if (isPressed)
+		if (isPressed && bannerurl != null)
 		{
 			print ("click");
 			StartCoroutine(makeclick());
@@ -43,9 +43,12 @@ public class houseadnew : UIButtonColor
 		WWW www = new WWW("http://ads.houseads.example/md.request.php?s=" + bannerid + "&o=823152daa9ed71f2&rt=android_app&u=Mozilla&o2=null&t=0&connection_type=null&listads=&c.mraid=1&sdk=banner&u_wv=MozillaAndroid");
 		yield return www;
 		string[] arr = www.text.Split(new string[] {"-vg-"}, StringSplitOptions.None);
+		if (www.error != null || arr.Length < 3)
+			yield break;
 		bannerurl = arr[1].ToString();
 		www = new WWW(arr[2].ToString());
-		bannerimg = new Texture2D(300,250, TextureFormat.DXT1, false);
+		if (bannerimg == null)
+			bannerimg = new Texture2D(300,250, TextureFormat.DXT1, false);
 		yield return www;
 		www.LoadImageIntoTexture(bannerimg);
 		
@@ -74,9 +77,12 @@ public class houseadnew : UIButtonColor
 	{
 		WWW www = new WWW(bannerurl + "&givelink=1");
 		yield return www;
-		Application.OpenURL(www.text);
+		if (www.error == null)
+			Application.OpenURL(www.text);
 		
-		StartCoroutine(loadnewbanner());
+		if (loadedinfo)
+			StartCoroutine(loadnewbanner());
+		loadedinfo = false;
 	}
 	
 	

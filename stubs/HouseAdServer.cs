@@ -21,7 +21,6 @@ public static class HouseAdServer
 		Task.Run(Serve);
 	}
 
-	// A proxy's request line holds the whole URL.
 	static void Serve()
 	{
 		while (true) {
@@ -31,7 +30,7 @@ public static class HouseAdServer
 			var query = HttpUtility.ParseQueryString(reader.ReadLine().Split(' ', '?')[2]);
 			while (!string.IsNullOrEmpty(reader.ReadLine())) { }
 			string zone = query["s"];
-			byte[] body = zone == null ? png : Encoding.UTF8.GetBytes(query["givelink"] != null ? "http://advertiser.example/" + zone + "?ad=" + query["ad"]
+			byte[] body = zone == "" ? [] : zone == null ? png : Encoding.UTF8.GetBytes(query["givelink"] != null ? "http://advertiser.example/" + zone + "?ad=" + query["ad"]
 				: "ad-vg-" + host + "click.php?s=" + zone + "&ad=" + ++ads + "-vg-" + host + "banner.png");
 			stream.Write(Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + body.Length + "\r\n\r\n"));
 			stream.Write(body);

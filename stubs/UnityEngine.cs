@@ -14,7 +14,6 @@ public static class Engine
 	public static void Reset()
 	{
 		fresh.Clear(); all.Clear(); waits.Clear();
-		time = 0; Application.openedURL = null;
 	}
 
 	public static void Frame(float seconds)
@@ -99,18 +98,22 @@ public class WWW
 {
 	static HttpClient http = new();
 	byte[] bytes;
-	public string text;
+	public string text, error;
 
 	public WWW(string url)
 	{
-		bytes = http.GetByteArrayAsync(url).Result;
+		try {
+			bytes = http.GetByteArrayAsync(url).Result;
+		} catch (Exception failure) {
+			error = failure.Message;
+			bytes = [];
+		}
 		text = Encoding.UTF8.GetString(bytes);
 	}
 
 	public void LoadImageIntoTexture(Texture2D texture) { texture.data = bytes; }
 }
 
-// The device: rotation 0..3 (Surface.ROTATION_*), orientation 1 portrait, 2 landscape.
 public class AndroidJavaObject : IDisposable
 {
 	public static int rotation, orientation;

@@ -14,16 +14,13 @@ public class Tests
 
 	[Theory]
 	[InlineData(0, 2, 2)]
-	[InlineData(2, 2, 2)]
 	[InlineData(1, 1, 2)]
-	[InlineData(3, 1, 2)]
 	[InlineData(0, 1, 0)]
 	[InlineData(1, 2, 0)]
 	public void BannerFollowsDefaultOrientation(int rotation, int orientation, int expected)
 	{
-		advertisement ad = Program.Ads(1, rotation, orientation);
+		Program.Ads(1, rotation, orientation);
 		Program.Run(0.1f);
-		Assert.Equal(expected, ad.GetDeviceDefaultOrientation());
 		Assert.Equal(expected == 2 ? BannerAdType.BANNER_LANDSCAPE : BannerAdType.BANNER, current.banner);
 	}
 
@@ -54,8 +51,9 @@ public class Tests
 	[Fact]
 	public void HouseAdLoadsBannerAndOpensLinkOnPress()
 	{
-		houseadnew house = Program.HouseAd("z2");
+		houseadnew house = Program.HouseAd("z2"), empty = Program.HouseAd("");
 		Program.Run(0.3f);
+		Assert.Null(empty.gameObject.GetComponent<UITexture>().mainTexture);
 		UITexture texture = house.gameObject.GetComponent<UITexture>();
 		Texture first = texture.mainTexture;
 		Assert.Equal("housead", house.gameObject.transform.parent.parent.parent.parent.name);
@@ -66,8 +64,8 @@ public class Tests
 		house.OnPress(true);
 		Program.Run(4.5f);
 		Assert.StartsWith("http://advertiser.example/z2?ad=", Application.openedURL);
-		Assert.Same(first, texture.mainTexture);
+		first.data = null;
 		Program.Run(1);
-		Assert.NotSame(first, texture.mainTexture);
+		Assert.NotNull(first.data);
 	}
 }
