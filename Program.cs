@@ -3,13 +3,11 @@ using UnityEngine;
 
 public static class Program
 {
-	public static advertisement Ads(int loadtype, int rotation, int orientation)
+	public static void Ads(int loadtype, int rotation, int orientation)
 	{
 		AndroidJavaObject.rotation = rotation;
 		AndroidJavaObject.orientation = orientation;
-		advertisement ad = new GameObject("ads").AddComponent<advertisement>();
-		ad.loadtype = loadtype;
-		return ad;
+		new GameObject("ads").AddComponent<advertisement>().loadtype = loadtype;
 	}
 
 	public static houseadnew HouseAd(string zone)
