@@ -24,7 +24,7 @@ public class houseadnew : UIButtonColor
 	
 	void Start()
 	{
-		gameObject.transform.parent.transform.parent.transform.parent.transform.parent.name = "housead";
+		gameObject.transform.parent.parent.parent.parent.name = "housead";
 		StartCoroutine(loadbanner());
 	}
 	
@@ -45,8 +45,8 @@ public class houseadnew : UIButtonColor
 		string[] arr = www.text.Split(new string[] {"-vg-"}, StringSplitOptions.None);
 		if (www.error != null || arr.Length < 3)
 			yield break;
-		bannerurl = arr[1].ToString();
-		www = new WWW(arr[2].ToString());
+		bannerurl = arr[1];
+		www = new WWW(arr[2]);
 		if (bannerimg == null)
 			bannerimg = new Texture2D(300,250, TextureFormat.DXT1, false);
 		yield return www;
@@ -54,14 +54,8 @@ public class houseadnew : UIButtonColor
 		
 		
 		print ("start " + Screen.width);
-		float ratioscale = 1;
 		newObjectWidth = bwidth;
 		newObjectHeight = bheight;
-
-
-		Vector3 scale ;
-		
-		scale = new Vector3 (Screen.width / 800, Screen.height / 600, 1);
 
 		loadedinfo = true;
 		print ("loadbanner");

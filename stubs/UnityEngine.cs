@@ -67,7 +67,6 @@ public class Transform
 {
 	public Transform parent;
 	public string name;
-	public Transform transform => this;
 }
 
 public class WaitForSeconds
@@ -77,8 +76,6 @@ public class WaitForSeconds
 }
 
 public class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
-
-public struct Vector3 { public Vector3(float x, float y, float z) { } }
 
 public static class Screen { public static int width = 800, height = 600; }
 
