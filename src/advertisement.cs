@@ -31,7 +31,7 @@ public class advertisement : MonoBehaviour
 		if (loadtype == 0) {
 			AdmobAd.Instance().DestroyBannerAd();
 		} else if (loadtype == 1) {
-			if (GetDeviceDefaultOrientation() > 0) {
+			if (GetDeviceDefaultOrientation() == LANDSCAPE) {
 				AdmobAd.Instance().LoadBannerAd(AdmobAd.BannerAdType.BANNER_LANDSCAPE, AdmobAd.AdLayout.ADLAYOUT_BOTTOM_CENTER,false);
 			} else {
 				AdmobAd.Instance().LoadBannerAd(AdmobAd.BannerAdType.BANNER, AdmobAd.AdLayout.ADLAYOUT_BOTTOM_CENTER,false);
@@ -48,7 +48,7 @@ public class advertisement : MonoBehaviour
 	private void Update()
 	{
 		if (loadtype == 0) {
-			if (GetDeviceDefaultOrientation() == 0) {
+			if (GetDeviceDefaultOrientation() == PORTRAIT) {
 				StartCoroutine(MyLoadLevel(8f));
 			}
 		}
@@ -75,7 +75,7 @@ public class advertisement : MonoBehaviour
             using (AndroidJavaObject objActivity = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 // Get WindowManager object
-                mWindowManager = objActivity.Call<AndroidJavaObject>("getSystemService", new object[] { "window" });
+                mWindowManager = objActivity.Call<AndroidJavaObject>("getSystemService", "window");
 
                 // Get device configuration object
                 mConfig = objActivity.Call<AndroidJavaObject>("getResources").Call<AndroidJavaObject>("getConfiguration");
