@@ -49,7 +49,7 @@ public class advertisement : MonoBehaviour
 	{
 		if (loadtype == 0) {
 			if (GetDeviceDefaultOrientation() == PORTRAIT) {
-				StartCoroutine(MyLoadLevel(8f));
+				StartCoroutine(DestroyBannerAfter(8f));
 			}
 		}
 	}
@@ -61,7 +61,7 @@ public class advertisement : MonoBehaviour
 		AdmobAd.Instance().LoadInterstitialAd();
 	}
 
-	private IEnumerator MyLoadLevel(float delay)
+	private IEnumerator DestroyBannerAfter(float delay)
 	{
 		yield return new WaitForSeconds(delay);
 		AdmobAd.Instance().DestroyBannerAd();
