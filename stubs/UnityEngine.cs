@@ -77,7 +77,7 @@ public class WaitForSeconds
 
 public class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
 
-public static class Screen { public static int width = 800, height = 600; }
+public static class Screen { public static int width = 800; }
 
 public static class Application
 {
